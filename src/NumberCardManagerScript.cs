@@ -707,7 +707,7 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		setOpenColumnObjectNumber[5][1].SetActive(false);
 		
-		setOpenColumnObjectNumber[2][1] = toOne;
+		setOpenColumnObjectNumber[5][1] = toOne;
 		fromFour.transform.position = toPosition1 ;
 		
 		// Swap column number 5, place 1 to column 2, place 0 End

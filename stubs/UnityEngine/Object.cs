@@ -179,12 +179,14 @@ namespace UnityEngine
             set => localPosition = parentT == null ? value : value - parentT.position;
         }
 
-        /// <summary>Setting it keeps the world position.</summary>
+        /// <summary>Setting it keeps the world position; as in Unity, an object never becomes its own ancestor.</summary>
         public Transform parent
         {
             get => parentT;
             set
             {
+                for (Transform t = value; t != null; t = t.parentT)
+                    if (t == this) return;
                 Vector3 world = position;
                 parentT?.children.Remove(this);
                 parentT = value;
