@@ -836,15 +836,15 @@ public class ButtonScript : MonoBehaviour
                     _selectedCard.transform.position = pos;
                     selectedIndex = _numberCardManagerScript.getColumnIndex(_selectedCard);
 
-                    // placeIndex is read from the last card still in the origin column, or set to
-                    // 0 when that column is empty.
+                    // placeIndex is read from the last card still in the origin column, or is the
+                    // origin column itself when that column is empty.
                     if (_numberCardManagerScript.setOpenColumnObjectNumber[tempUndoNumber.originColIndex].Count > 0)
                     {
                         placeIndex = _numberCardManagerScript.getColumnIndex(_numberCardManagerScript.setOpenColumnObjectNumber[tempUndoNumber.originColIndex].Last());
                     }
                     else
                     {
-                        placeIndex = 0;
+                        placeIndex = tempUndoNumber.originColIndex;
                     }
                     instance.moveCountnScoreNumber(1, 0);
 

@@ -384,10 +384,6 @@ public class NumberCardGamePlayScript : MonoBehaviour
                             {
                                 Debug.Log("Deck to Open : Last Card");
                                 int getDeckIndex = _numberCardManagerScript.getIndexFromDeck(_selectedCard.gameObject);
-                                // The tag is set to Open before the undo entry here, unlike the
-                                // other branches, so cardOriginLocation records Open rather than
-                                // Deck.
-                                _selectedCard.tag = CardState.Open.ToString();
                                 _selectedCard.transform.position = placeObjectPos;
                                 ButtonScript.instance.moveCountnScoreNumber(1, Constants.deckToOpenScore);
                                 SoundController.PlaySound(SoundController.CardMove);
@@ -445,7 +441,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
                                         cardOriginLocation = _selectedCard.tag,
                                         cardEndLocation = CardState.Open.ToString(),
                                         originCardIndex = selectedObjectIndex,
-                                        endCardIndex = -1
+                                        endCardIndex = _numberCardManagerScript.getObjectIndexFromCol(_selectedCard.gameObject)
                                     });
                                 }
                                 _selectedCard.tag = CardState.Open.ToString();
@@ -861,20 +857,6 @@ public class NumberCardGamePlayScript : MonoBehaviour
                                 seleCard = _numberCardManagerScript.lastDisableCardNumber[k];
                                 seleCard.GetComponent<BoxCollider>().enabled = false;
                                 setSetIndex = k;
-                                int selectedIndex = _numberCardManagerScript.getColumnIndex(_selectedCard);
-                                int openCardIndex = _numberCardManagerScript.getObjectIndexFromCol(_selectedCard.gameObject) - 1;
-                                if (!isundoActive)
-                                {
-                                    _undoStepNumber.Add(new UndoStepNumber
-                                    {
-                                        originColIndex = selectedIndex,
-                                        endColIndex = setSetIndex,
-                                        cardOriginLocation = _selectedCard.tag,
-                                        cardEndLocation = CardState.Open.ToString(),
-                                        originCardIndex = openCardIndex,
-                                        endCardIndex = -1
-                                    });
-                                }
                             }
                         }
                         else

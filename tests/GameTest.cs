@@ -41,6 +41,34 @@ public abstract class GameTest : IDisposable
         Do("wait 4", "tap 0 1", "wait 2");
     }
 
+    /// <summary>The tutorial's fixed deal, played on as after "Tap to Continue": the deck shuffled, every card free.</summary>
+    protected void FixedDeal()
+    {
+        Deal(tutorialDone: false);
+        PlayerPrefs.SetInt("TutorialNumber", 1);
+        Play.activeColliderTutorial();
+        Do("wait 0.5");
+    }
+
+    /// <summary>Puts these cards, in this order, at the front of the deck.</summary>
+    protected static void DeckFirst(params string[] names)
+    {
+        for (int i = names.Length - 1; i >= 0; i--)
+        {
+            GameObject card = Cards.topcornerObjectNumber.Single(c => c.name == names[i]);
+            Cards.topcornerObjectNumber.Remove(card);
+            Cards.topcornerObjectNumber.Insert(0, card);
+        }
+    }
+
+    /// <summary>Each column's cards by name, a face-down one ending in "?".</summary>
+    protected static string Columns() => string.Join(" | ", Cards.setOpenColumnObjectNumber.Select(c =>
+        string.Join(" ", c.Select(card => card.name.Replace("Card_", "") + (card.activeSelf ? "" : "?")))));
+
+    protected static int Slot(int number) => Cards._submitList[number - 1].submitChildList.Count - 1;
+
+    protected static (int score, int moves) Counts => (ButtonScript.instance._score, ButtonScript.instance._moves);
+
     protected void Do(params string[] lines)
     {
         foreach (string line in lines) Program.Command(line);
