@@ -50,6 +50,48 @@ public abstract class GameTest : IDisposable
         Do("wait 0.5");
     }
 
+    /// <summary>
+    /// The game in play brought, by the test's own calls, to all cards in their slots but the kings of
+    /// Clubs and Diamonds, the Club face up alone in column 0 and the Diamond drawn from the deck.
+    /// </summary>
+    protected void NearlyFinished()
+    {
+        var all = Cards.setOpenColumnObjectNumber.SelectMany(c => c).Concat(Cards.topcornerObjectNumber).ToList();
+        GameObject club = all.Single(c => c.name == "Card_13_Club"), diamond = all.Single(c => c.name == "Card_13_Diamond");
+        foreach (GameObject back in Cards.setDisableCardObjectNumber.SelectMany(b => b)) UnityEngine.Object.Destroy(back);
+        Cards.setDisableCardObjectNumber.ForEach(b => b.Clear());
+        Cards.setOpenColumnObjectNumber.ForEach(c => c.Clear());
+        Cards.topcornerObjectNumber.Clear();
+        for (int n = 1; n <= 13; n++)
+            foreach (string suit in Cards.suitOrderString)
+            {
+                GameObject card = all.Single(c => c.name == "Card_" + n + "_" + suit);
+                if (card == club || card == diamond) continue;
+                Cards._submitList[n - 1].submitChildList.Add(card);
+                card.tag = CardState.Submitted.ToString();
+                card.SetActive(true);
+                card.transform.position = Cards._submitList[n - 1].submitChildList[0].transform.position;
+            }
+        for (int i = 0; i < 7; i++) Cards.openCardFirstObjectNumber[i] = null;
+        Cards.setOpenColumnObjectNumber[0].Add(club);
+        Cards.openCardFirstObjectNumber[0] = club;
+        club.tag = CardState.Open.ToString();
+        club.SetActive(true);
+        club.transform.position = new Vector3(-3.65f, 0.42f, -7);
+        Cards.topcornerObjectNumber.Add(diamond);
+        diamond.tag = CardState.Deck.ToString();
+        diamond.transform.position = Constants.deckOpenCardPosition;
+        diamond.SetActive(false);
+        Cards.resetOpenFirstObjectNumber();
+        Do("wait 0.5");
+    }
+
+    /// <summary>From NearlyFinished, the last moves by input: the king of Clubs tapped, the Diamond drawn and dragged to slot K.</summary>
+    protected void FinishGame()
+    {
+        Do("tap -3.65 0.42", "wait 1", "tap 3.62 2.35", "wait 1", "drag 2.27 2.35 2.46 4.30", "wait 3");
+    }
+
     /// <summary>Puts these cards, in this order, at the front of the deck.</summary>
     protected static void DeckFirst(params string[] names)
     {
