@@ -119,4 +119,16 @@ public class PlayTests : GameTest
         Do("drag 2.45 -0.18 -3.64 4.30", "wait 1");
         Assert.Equal(1, Slot(8));
     }
+
+    [Fact]
+    public void AKingDraggedFromTheFanToAnEmptyColumnIsUndoneBackToTheFan()
+    {
+        Deal();
+        NearlyFinished();
+        Do("tap -3.65 0.42", "wait 1", Deck, "wait 1", "drag 2.27 2.35 -3.65 0.42", "wait 1");
+        Assert.Equal("Card_13_Diamond", Top(0).name);
+        Do(Undo, "wait 1");
+        Assert.Null(Top(0));
+        Assert.Equal("Card_13_Diamond", Play.openDeckCardsNumber.Single().name);
+    }
 }
