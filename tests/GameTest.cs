@@ -56,7 +56,9 @@ public abstract class GameTest : IDisposable
     /// </summary>
     protected void NearlyFinished()
     {
-        var all = Cards.setOpenColumnObjectNumber.SelectMany(c => c).Concat(Cards.topcornerObjectNumber).ToList();
+        var all = Cards.setOpenColumnObjectNumber.SelectMany(c => c).Concat(Cards.topcornerObjectNumber)
+            .Concat(Cards._submitList.SelectMany(s => s.submitChildList.Skip(1))).ToList();
+        Cards._submitList.ForEach(s => s.submitChildList.RemoveRange(1, s.submitChildList.Count - 1));
         GameObject club = all.Single(c => c.name == "Card_13_Club"), diamond = all.Single(c => c.name == "Card_13_Diamond");
         foreach (GameObject back in Cards.setDisableCardObjectNumber.SelectMany(b => b)) UnityEngine.Object.Destroy(back);
         Cards.setDisableCardObjectNumber.ForEach(b => b.Clear());

@@ -30,14 +30,10 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
 
         public static implicit operator bool(Object o) => !IsNull(o);
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
     {
-        static int nextId;
-        internal readonly int id = nextId++;
         internal readonly List<Component> components = new List<Component>();
         internal bool self = true;
         internal bool prefab;
