@@ -125,10 +125,4 @@ public abstract class GameTest : IDisposable
     protected static NumberCardGamePlayScript Play => Cards.GetComponent<NumberCardGamePlayScript>();
 
     protected static GameObject Top(int column) => Cards.openCardFirstObjectNumber[column];
-
-    /// <summary>"tap X Y" at the centre of an object.</summary>
-    protected static string TapOn(GameObject go) => FormattableString.Invariant($"tap {go.transform.position.x} {go.transform.position.y}");
-
-    protected static string DragTo(GameObject go, GameObject onto) => FormattableString.Invariant(
-        $"drag {go.transform.position.x} {go.transform.position.y} {onto.transform.position.x} {onto.transform.position.y}");
 }
