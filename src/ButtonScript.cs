@@ -703,20 +703,22 @@ public class ButtonScript : MonoBehaviour
                     instance.moveCountnScoreNumber(1, 0);
 
                     // The card goes back into the fan by appending. When the fan is already full
-                    // (origin index above 3), the bottom card is pushed out as in the Open case
+                    // (origin index 3 or above), the bottom card is pushed out as in the Open case
                     // above.
-                    if (tempUndoNumber.originCardIndex <= 3)
+                    if (tempUndoNumber.originCardIndex < 3)
                     {
                         Debug.Log("Here");
                         _gamePlayScriptNumber.openDeckCardsNumber.Add(_selectedCard);
                         if (_gamePlayScriptNumber.openDeckCardsNumber.Count == 2)
                         {
                             iTween.MoveTo(_gamePlayScriptNumber.openDeckCardsNumber[0], iTween.Hash("x", 1.74f, "z", 1.1f, "time", Constants.tweenCardMovement, "easetype", iTween.EaseType.linear));
+                            _gamePlayScriptNumber.openDeckCardsNumber[0].GetComponent<BoxCollider>().enabled = false;
                         }
                         else if (_gamePlayScriptNumber.openDeckCardsNumber.Count == 3)
                         {
                             iTween.MoveTo(_gamePlayScriptNumber.openDeckCardsNumber[0], iTween.Hash("x", 1.21f, "z", 1.0f, "time", Constants.tweenCardMovement, "easetype", iTween.EaseType.linear));
                             iTween.MoveTo(_gamePlayScriptNumber.openDeckCardsNumber[1], iTween.Hash("x", 1.74f, "z", 1.1f, "time", Constants.tweenCardMovement, "easetype", iTween.EaseType.linear));
+                            _gamePlayScriptNumber.openDeckCardsNumber[1].GetComponent<BoxCollider>().enabled = false;
                         }
                     }
                     else
@@ -745,12 +747,6 @@ public class ButtonScript : MonoBehaviour
                         _numberCardManagerScript.rearrangeSubmmitedCards(_numberCardManagerScript._submitList[i].submitChildList);
                     }
 
-                    // The corner list is kept at three or fewer after the insert. When it holds
-                    // more, its first entry is dropped.
-                    if(_numberCardManagerScript.topcornerObjectNumber.Count > 3)
-                    {
-                        _numberCardManagerScript.topcornerObjectNumber.RemoveAt(0);
-                    }
                     _gamePlayScriptNumber._undoStepNumber.Remove(tempUndoNumber);
                 }
 

@@ -88,6 +88,7 @@ public class PlayTests : GameTest
         Do(Undo, "wait 1");
         Assert.Equal(0, Slot(3));
         Assert.Equal("Card_3_Spade", Play.openDeckCardsNumber.Last().name);
+        Assert.Equal(new[] { false, true }, Play.openDeckCardsNumber.Select(c => c.GetComponent<BoxCollider>().enabled));
         Do(Undo, "wait 1", Undo, "wait 1");
         Assert.StartsWith(" | 1_Heart? 13_Club 12_Diamond 11_Club |", Columns());
         Do(Undo, "wait 1");
@@ -103,6 +104,21 @@ public class PlayTests : GameTest
         int moves = Counts.moves;
         Do(Undo, "wait 1");
         Assert.Equal(moves, Counts.moves);
+    }
+
+    [Fact]
+    public void UndoOfTheFourthDrawnCardFromItsSlot_ShiftsTheFanBack_AndKeepsTheWholeDeck()
+    {
+        FixedDeal();
+        DeckFirst("Card_3_Heart", "Card_12_Diamond", "Card_4_Spade", "Card_3_Spade");
+        for (int i = 0; i < 4; i++) Do(Deck, "wait 1");
+        Do("tap 2.27 2.35", "wait 1");
+        Assert.Equal(1, Slot(3));
+        Do(Undo, "wait 1");
+        Assert.Equal(new[] { "Card_12_Diamond", "Card_4_Spade", "Card_3_Spade" }, Play.openDeckCardsNumber.Select(c => c.name));
+        Assert.Equal(new[] { 1.21f, 1.74f, 2.27f }, Play.openDeckCardsNumber.Select(c => c.transform.position.x));
+        Assert.Equal(24, Cards.topcornerObjectNumber.Count);
+        Assert.Equal("Card_3_Heart", Cards.topcornerObjectNumber[0].name);
     }
 
     [Fact]
