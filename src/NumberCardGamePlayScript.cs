@@ -1563,6 +1563,10 @@ public class NumberCardGamePlayScript : MonoBehaviour
                         break;
                 }
             }
+            else
+            {
+                isSendBack = false;
+            }
         }
         else if (!ButtonScript.instance.isThreeCards)
         {

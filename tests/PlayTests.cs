@@ -122,6 +122,17 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void InThreeCardModeADeckOfFewerThanThreeDealsNothing_AndTheBoardStillTakesTaps()
+    {
+        Deal();
+        NearlyFinished();
+        ButtonScript.instance.isThreeCards = true;
+        Do(Deck, "wait 1", "tap -3.65 0.42", "wait 1");
+        Assert.Empty(Play.openDeckCardsNumber);
+        Assert.Equal(3, Slot(13));
+    }
+
+    [Fact]
     public void ColumnsTakeOneLowerOfTheOtherColour_SlotsFollowTheSuitOrder_EmptyColumnsTakeAKing()
     {
         FixedDeal();
