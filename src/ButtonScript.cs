@@ -1150,6 +1150,7 @@ public class ButtonScript : MonoBehaviour
             musicButton.GetComponent<SpriteRenderer>().sprite = musicOn;
             sfxButtonGP.GetComponent<SpriteRenderer>().sprite = sfxOff;
             musicButtonGP.GetComponent<SpriteRenderer>().sprite = musicOn;
+            SoundController.BGSound(false);
             SoundController.MuteSound();
         }
         else if ((PlayerPrefs.GetInt("Music") == 1) && (PlayerPrefs.GetInt("Sound") == 0))
