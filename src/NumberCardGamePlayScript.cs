@@ -1120,11 +1120,11 @@ public class NumberCardGamePlayScript : MonoBehaviour
             _undoStepNumber.Add(new UndoStepNumber
             {
                 originColIndex = selectedIndex,
-                endColIndex = _numberCardManagerScript.getIndexFromSubmit(_numberCardManagerScript._submitList[getCardValue(_selectedCard.name) - 1].submitChildList, _selectedCard.gameObject),
+                endColIndex = getCardValue(_selectedCard.name) - 1,
                 cardOriginLocation = CardState.Open.ToString(),
                 cardEndLocation = CardState.Submitted.ToString(),
                 originCardIndex = openCardIndex,
-                endCardIndex = _numberCardManagerScript.getObjectIndexFromCol(_selectedCard.gameObject)
+                endCardIndex = _numberCardManagerScript.getIndexFromSubmit(_numberCardManagerScript._submitList[getCardValue(_selectedCard.name) - 1].submitChildList, _selectedCard.gameObject)
             });
         }
         _numberCardManagerScript.removeCardfromColumn(_selectedCard);
