@@ -1946,7 +1946,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
 
         hintCardObject.SetActive(false);
 
-        StartCoroutine(instantiateHintObject());
+        StartCoroutine("instantiateHintObject");
     }
     /// <summary>
     /// Each queued hint clone slides to its destination, with a 2 s gap before the next one. Any
@@ -2039,6 +2039,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
             Destroy(target);
         }
         isHintRunning = false;
+        isCheckHint = false;
     }
 
     private bool checkOpentoSubmit(List<GameObject> submitList)
