@@ -205,8 +205,6 @@ public class NumberCardGamePlayScript : MonoBehaviour
             {
                 //Single Touch
                 Debug.Log("Single Touch");
-                int val = getCardValue(_selectedCard.name);
-                string type = getCardType(_selectedCard.name);
                 clickToMove();
             }
             else
@@ -633,7 +631,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
         for (int i = 0; i < _numberCardManagerScript._submitList.Count; i++)
         {
             GameObject lastObject = _numberCardManagerScript._submitList[i].submitChildList.Last();
-            string lastObjectType = getCardType(_numberCardManagerScript._submitList[i].submitChildList.Last().name);
+            string lastObjectType = getCardType(lastObject.name);
             if (lastObjectType != (_numberCardManagerScript.suitOrderStringCheck.Last()))
             {
                 isComplete = false;
@@ -1137,9 +1135,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
 
     private bool clickToSubmit(int cardValue)
     {
-        bool isSubmitAvail = false;
-        isSubmitAvail = submitOnClick(_numberCardManagerScript._submitList[getCardValue(_selectedCard.name) - 1].submitChildList, null, isSubmitAvail, getCardValue(_selectedCard.name) - 1);
-        return isSubmitAvail;
+        return submitOnClick(_numberCardManagerScript._submitList[getCardValue(_selectedCard.name) - 1].submitChildList, null, false, getCardValue(_selectedCard.name) - 1);
     }
 
     private bool submitOnClick(List<GameObject> _submitList, exSpriteFont submitHintFont, bool isCardAvail, int submitListIndex)
@@ -1190,7 +1186,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
                             endColIndex = submitListIndex,
                             cardOriginLocation = preTag,
                             cardEndLocation = CardState.Submitted.ToString(),
-                            originCardIndex = _numberCardManagerScript.getObjectIndexFromCol(_selectedCard.gameObject) - 1,
+                            originCardIndex = undoOriginCardIndex,
                             endCardIndex = _numberCardManagerScript.getIndexFromSubmit(_submitList, _selectedCard.gameObject)
                         });
                     }
@@ -1364,17 +1360,13 @@ public class NumberCardGamePlayScript : MonoBehaviour
         // name like "X_7_Heart" gives value 7 and type "Heart". A name with fewer than three
         // fields throws here, and a non-numeric field 1 throws in int.Parse.
         String[] splitOption = cardName.Split('_');
-        int cardValue = 0;
-        cardValue = int.Parse(splitOption[1]);
-        return cardValue;
+        return int.Parse(splitOption[1]);
     }
 
     public string getCardType(String cardName)
     {
         String[] splitOption = cardName.Split('_');
-        string cardType = "";
-        cardType = splitOption[2];
-        return cardType;
+        return splitOption[2];
     }
 
     /// <summary>
@@ -1384,10 +1376,8 @@ public class NumberCardGamePlayScript : MonoBehaviour
     public bool checkCardTypeFunc(string placeType, string selectedType)
     {
         bool isCheckValid = false;
-        string placeTypeColor = string.Empty;
-        string selectTypeColor = string.Empty;
-        placeTypeColor = getCardColor(placeType);
-        selectTypeColor = getCardColor(selectedType);
+        string placeTypeColor = getCardColor(placeType);
+        string selectTypeColor = getCardColor(selectedType);
         if ((placeTypeColor == "Black" && selectTypeColor == "Red") || (placeTypeColor == "Red" && selectTypeColor == "Black"))
         {
             isCheckValid = true;
@@ -1525,7 +1515,6 @@ public class NumberCardGamePlayScript : MonoBehaviour
         isSendBack = true;
         if (ButtonScript.instance.isThreeCards)
         {
-            int beforCount = openDeckCardsNumber.Count;
             int cornerobjectCount = _numberCardManagerScript.topcornerObjectNumber.Count;
             // In three-card mode the deck only deals when it holds at least three cards, so
             // smaller decks do nothing on tap.

@@ -133,8 +133,7 @@ public class NumberCardManagerScript : MonoBehaviour
 			{
 				
 				
-				GameObject submitObject = null;
-				submitObject = Instantiate(this.submitPrefab, new Vector3(submitCardPosX, submitCardPosY, -7.0f), Quaternion.identity) as GameObject;
+				GameObject submitObject = Instantiate(this.submitPrefab, new Vector3(submitCardPosX, submitCardPosY, -7.0f), Quaternion.identity) as GameObject;
 				
 				
 				submitObject.name = "DefaultDisplay_" + submitCard + "_" + cardType;
@@ -188,8 +187,7 @@ public class NumberCardManagerScript : MonoBehaviour
 				for (int cardTempNumber = 1; cardTempNumber <= 13; cardTempNumber++)
 				{
 					
-					GameObject cardSuitObject = null;
-					cardSuitObject = Instantiate(this.cardPrefab, new Vector3(submitCardPosX, -1.0f, -7.0f), Quaternion.identity) as GameObject;
+					GameObject cardSuitObject = Instantiate(this.cardPrefab, new Vector3(submitCardPosX, -1.0f, -7.0f), Quaternion.identity) as GameObject;
 					cardSuitObject.name = "Card_" + cardTempNumber + "_" + suitCardTypeString;
 					
 					
@@ -897,23 +895,15 @@ public class NumberCardManagerScript : MonoBehaviour
 	/// </summary>
 	public int getObjectIndexFromCol(GameObject placeObject)
 	{
-		int getIndex = -1;
-		
 		int columnIndex = this.getColumnIndex(placeObject);
 		
-		getIndex = setOpenColumnObjectNumber[columnIndex].IndexOf(placeObject);
-		
-		return getIndex;
+		return setOpenColumnObjectNumber[columnIndex].IndexOf(placeObject);
 		
 	}
 	
 	public int getObjectIndexFromSubmitList(int listIndex, GameObject placeObject)
 	{
-		int getIndex = -1;
-		
-		getIndex = _submitList[listIndex].submitChildList.IndexOf(placeObject);
-		
-		return getIndex;
+		return _submitList[listIndex].submitChildList.IndexOf(placeObject);
 	}
 	
 	/// <summary>

@@ -48,9 +48,7 @@ public class NumberCardScript : MonoBehaviour {
 
 	void OnTriggerExit(Collider theCollider)
 	{
-		GameObject trigger = null;
-		
-		trigger = theCollider.gameObject; 
+		GameObject trigger = theCollider.gameObject;
 		
 		if (triggerCollector.Contains(trigger)) 
 		{
@@ -65,8 +63,6 @@ public class NumberCardScript : MonoBehaviour {
 	public int getCardValue(string cardName)
 	{	
 		string[] names = cardName.Split('_');
-		int num = 0;
-		num = int.Parse(names[1]);
-		return num;
+		return int.Parse(names[1]);
 	}
 }

@@ -22,9 +22,7 @@ public class SetCharacter : MonoBehaviour {
 	public int getCardValue(string cardName)
 	{	
 		string[] names = cardName.Split('_');
-		int num = 0;
-		num = int.Parse(names[1]);
-		return num;
+		return int.Parse(names[1]);
 	}
 	
 	/// <summary>
@@ -34,9 +32,7 @@ public class SetCharacter : MonoBehaviour {
 	public string getCardType(string cardName)
 	{
 		string[] names = cardName.Split('_');
-		string num = string.Empty;
-		num = names[2];
-		return num;
+		return names[2];
 	}
 
 	public void setCardType(string type)
