@@ -293,8 +293,8 @@ public class ButtonScript : MonoBehaviour
 
     public void timerTextDisplayNumber(string timer)
     {
-        gpTimerDisplayTextNumber.text = timer.ToString();
-        goTimeDisplayText.text = timer.ToString();
+        gpTimerDisplayTextNumber.text = timer;
+        goTimeDisplayText.text = timer;
         // The best-time label is reset here on every timer tick, so setBestScoreNumber has to run
         // after the last tick for the stored best time to show.
         goBestTimerDisplayText.text  = "00:00";

@@ -2122,7 +2122,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
         // clamped to 0.
         gameTimer += Time.deltaTime;
         gameTimerRound = (int)gameTimer;
-        timeSpan = new TimeSpan(0, 0, (int)gameTimerRound);
+        timeSpan = new TimeSpan(0, 0, gameTimerRound);
         if (timeSpan.Hours > 0)
         {
             // DateTime is built from the elapsed ticks only to format the duration. "hh" is a
