@@ -742,7 +742,7 @@ public class ButtonScript : MonoBehaviour
 
                     _numberCardManagerScript.removeFromSubmittedCard(_selectedCard);
                     //rearrange cards in submit columns after applying undo
-                    for (int i = 0; i < 13; i++)
+                    for (int i = 0; i < Constants.lastCardValue; i++)
                     {
                         _numberCardManagerScript.rearrangeSubmmitedCards(_numberCardManagerScript._submitList[i].submitChildList);
                     }

@@ -1434,9 +1434,9 @@ public class NumberCardGamePlayScript : MonoBehaviour
                 card.transform.position = Constants.deckOpenCardPosition;
                 card.SetActive(false);
             }
-            if (ButtonScript.instance._score >= 100)
+            if (ButtonScript.instance._score >= Constants.refreshDeck)
             {
-                ButtonScript.instance.moveCountnScoreNumber(1, -100);
+                ButtonScript.instance.moveCountnScoreNumber(1, -Constants.refreshDeck);
                 SoundController.PlaySound(SoundController.CardMove);
             }
             else
@@ -1843,7 +1843,7 @@ public class NumberCardGamePlayScript : MonoBehaviour
     public void checkHint()
     {
         isCheckHint = false;
-        for (int i = 0; i < 13; i++)
+        for (int i = 0; i < Constants.lastCardValue; i++)
         {
             // isCheckHint is overwritten on each pass, so only the last pile's result survives.
             // Later matches still set it to true.
@@ -2139,9 +2139,9 @@ public class NumberCardGamePlayScript : MonoBehaviour
             if (!getRoundValue)
             {
                 getRoundValue = true;
-                if (ButtonScript.instance._score > 2)
+                if (ButtonScript.instance._score > Constants.on10SecEmpty)
                 {
-                    ButtonScript.instance.moveCountnScoreNumber(0, -2);
+                    ButtonScript.instance.moveCountnScoreNumber(0, -Constants.on10SecEmpty);
                 }
                 else
                 {

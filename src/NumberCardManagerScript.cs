@@ -129,7 +129,7 @@ public class NumberCardManagerScript : MonoBehaviour
 			string cardType = CardType.Default.ToString();
 			
 			//card Number from 1 to 13
-			for (int submitCard = 1; submitCard <= 13; submitCard++)
+			for (int submitCard = 1; submitCard <= Constants.lastCardValue; submitCard++)
 			{
 				
 				
@@ -184,7 +184,7 @@ public class NumberCardManagerScript : MonoBehaviour
 				
 				
 				
-				for (int cardTempNumber = 1; cardTempNumber <= 13; cardTempNumber++)
+				for (int cardTempNumber = 1; cardTempNumber <= Constants.lastCardValue; cardTempNumber++)
 				{
 					
 					GameObject cardSuitObject = Instantiate(this.cardPrefab, new Vector3(submitCardPosX, -1.0f, -7.0f), Quaternion.identity) as GameObject;
@@ -1225,7 +1225,7 @@ public class NumberCardManagerScript : MonoBehaviour
 	public void removeFromSubmittedCard(GameObject selectedObject)
 	{
 		
-		for (int j = 0; j < 13; j++)
+		for (int j = 0; j < Constants.lastCardValue; j++)
 		{
 			
 			if (_submitList[j].submitChildList.Contains(selectedObject))
