@@ -361,36 +361,36 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap column 4 place 3 with column 1 place 0 \\Begin\\
-		GameObject fromFour = setOpenColumnObjectNumber[4][3];
-		Vector3 temPosition1 = fromFour.transform.position ;
+		GameObject fromCard = setOpenColumnObjectNumber[4][3];
+		Vector3 fromPosition = fromCard.transform.position ;
 		
-		GameObject toOne = setOpenColumnObjectNumber[1][0];
-		Vector3 toPosition1 = toOne.transform.position ;
+		GameObject toCard = setOpenColumnObjectNumber[1][0];
+		Vector3 toPosition = toCard.transform.position ;
 		
 		
-		setOpenColumnObjectNumber[1][0] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[1][0] = fromCard;
+		toCard.transform.position = fromPosition;
 		
-		setOpenColumnObjectNumber[4][3] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[4][3] = toCard;
+		fromCard.transform.position = toPosition ;
 		// Swap column 4 place 3 with column 1 place 0 \\End\\
 		
 		
 		// set topCorner card to Should Col Second a　card \\Begin\\
-		fromFour = topcornerObjectNumber[10];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[1][1];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[10];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[1][1];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[1][1] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[1][1] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[1][1].tag = CardState.Open.ToString();
 		setOpenColumnObjectNumber[1][1].SetActive(true);
-		openCardFirstObjectNumber[1] = fromFour;
+		openCardFirstObjectNumber[1] = fromCard;
 		
-		topcornerObjectNumber[10] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[10] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[10].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[10].SetActive(false);
 		// set topCorner card to Should Col Second a　card \\End\\
@@ -398,34 +398,34 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap topCorner zero to twenty tw. Begin \\
-		fromFour = topcornerObjectNumber[22];
-		temPosition1 = fromFour.transform.position;
-		toOne = topcornerObjectNumber[0];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[22];
+		fromPosition = fromCard.transform.position;
+		toCard = topcornerObjectNumber[0];
+		toPosition = toCard.transform.position;
 		
 		
-		topcornerObjectNumber[22] = toOne;
-		topcornerObjectNumber[0] = fromFour;
+		topcornerObjectNumber[22] = toCard;
+		topcornerObjectNumber[0] = fromCard;
 		// Swap topCorner zero to twenty tw. Ends \\
 		
 		
 		// Swap topCorner 8 to column 6 -------- Open card to open card. Begin \\
-		fromFour = topcornerObjectNumber[8];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[6][6];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[8];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[6][6];
+		toPosition = toCard.transform.position;
 		
 		
 		
-		setOpenColumnObjectNumber[6][6] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[6][6] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[6][6].SetActive(true);
 		setOpenColumnObjectNumber[6][6].tag = CardState.Open.ToString();
-		openCardFirstObjectNumber[6] = fromFour;
+		openCardFirstObjectNumber[6] = fromCard;
 		
 		
-		topcornerObjectNumber[8] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[8] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[8].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[8].SetActive(false);
 		// Swap topCorner 8 to column 6 -------- Open card to open card. End \\
@@ -434,17 +434,17 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap topCorner 9 to column 6 -------- Deck card to disabled card Begin \\
-		fromFour = topcornerObjectNumber[9];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[6][3];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[9];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[6][3];
+		toPosition = toCard.transform.position;
 		
-		setOpenColumnObjectNumber[6][3] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[6][3] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[6][3].tag = CardState.Untagged.ToString();
 		
-		topcornerObjectNumber[9] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[9] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[9].tag = CardState.Deck.ToString();
 		
 		// Swap topCorner 9 to column 6 -------- Deck card to disabled card End 
@@ -452,30 +452,30 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// swap topCorner TopCaorner 21 to 1
-		fromFour = topcornerObjectNumber[21];
-		temPosition1 = fromFour.transform.position;
-		toOne = topcornerObjectNumber[1];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[21];
+		fromPosition = fromCard.transform.position;
+		toCard = topcornerObjectNumber[1];
+		toPosition = toCard.transform.position;
 		
 		
-		topcornerObjectNumber[21] = toOne;
-		topcornerObjectNumber[1] = fromFour;
+		topcornerObjectNumber[21] = toCard;
+		topcornerObjectNumber[1] = fromCard;
 		// swap topCorner TopCaorner 21 to 1
 		
 		
 		
 		// Swap column 3 place 2 to column 6 place 0
 		
-		fromFour = setOpenColumnObjectNumber[3][2];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[6][0];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[3][2];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[6][0];
+		toPosition = toCard.transform.position;
 		
-		setOpenColumnObjectNumber[6][0] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[6][0] = fromCard;
+		toCard.transform.position = fromPosition;
 		
-		setOpenColumnObjectNumber[3][2] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[3][2] = toCard;
+		fromCard.transform.position = toPosition ;
 		
 		
 		
@@ -485,17 +485,17 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		// TopCaorner 23 to 3rd column
 		
-		fromFour = topcornerObjectNumber[23];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[3][1];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[23];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[3][1];
+		toPosition = toCard.transform.position;
 		
-		setOpenColumnObjectNumber[3][1] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[3][1] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[3][1].tag = CardState.Untagged.ToString();
 		
-		topcornerObjectNumber[23] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[23] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[23].tag = CardState.Deck.ToString();
 		
 		
@@ -505,20 +505,20 @@ public class NumberCardManagerScript : MonoBehaviour
 		// Swap topCorner 5 to column 5 open Begin 
 		
 		
-		fromFour = topcornerObjectNumber[5];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[5][5];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[5];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[5][5];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[5][5] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[5][5] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[5][5].SetActive(true);
 		setOpenColumnObjectNumber[5][5].tag = CardState.Open.ToString();
-		openCardFirstObjectNumber[5] = fromFour;
+		openCardFirstObjectNumber[5] = fromCard;
 		
-		topcornerObjectNumber[5] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[5] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[5].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[5].SetActive(false);
 		
@@ -530,17 +530,17 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap topCorner 12 to column 4 disable Begin
-		fromFour = topcornerObjectNumber[12];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[4][3];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[12];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[4][3];
+		toPosition = toCard.transform.position;
 		
-		setOpenColumnObjectNumber[4][3] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[4][3] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[4][3].tag = CardState.Untagged.ToString();
 		
-		topcornerObjectNumber[12] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[12] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[12].tag = CardState.Deck.ToString();
 		
 		// Swap topCorner 12 to column 4 disable End
@@ -549,16 +549,16 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		// Swap column 2 disable to column 5 disable Begin
 		
-		fromFour = setOpenColumnObjectNumber[2][1];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[5][1];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[2][1];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[5][1];
+		toPosition = toCard.transform.position;
 		
-		setOpenColumnObjectNumber[5][1] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[5][1] = fromCard;
+		toCard.transform.position = fromPosition;
 		
-		setOpenColumnObjectNumber[2][1] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[2][1] = toCard;
+		fromCard.transform.position = toPosition ;
 		
 		
 		
@@ -566,34 +566,34 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap column 4 disable to column 5 list Begin
-		fromFour = setOpenColumnObjectNumber[4][0];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[5][3];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[4][0];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[5][3];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[5][3] = fromFour;
-		toOne.transform.position = temPosition1;
-		setOpenColumnObjectNumber[4][0] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[5][3] = fromCard;
+		toCard.transform.position = fromPosition;
+		setOpenColumnObjectNumber[4][0] = toCard;
+		fromCard.transform.position = toPosition ;
 		// Swap column 4 disable to column 5 list End
 		
 		
 		// Topcorner 15 to column 4 end ( 3rd col ) Begin
-		fromFour = topcornerObjectNumber[15];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[4][4];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[15];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[4][4];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[4][4] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[4][4] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[4][4].tag = CardState.Open.ToString();
 		setOpenColumnObjectNumber[4][4].SetActive(true);
-		openCardFirstObjectNumber[4] = fromFour;
+		openCardFirstObjectNumber[4] = fromCard;
 		
-		topcornerObjectNumber[15] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[15] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[15].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[15].SetActive(false);
 		
@@ -602,35 +602,35 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap column 5 to column 6 Begin 
-		fromFour = setOpenColumnObjectNumber[5][1];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[6][4];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[5][1];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[6][4];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[6][4] = fromFour;
-		toOne.transform.position = temPosition1;
-		setOpenColumnObjectNumber[5][1] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[6][4] = fromCard;
+		toCard.transform.position = fromPosition;
+		setOpenColumnObjectNumber[5][1] = toCard;
+		fromCard.transform.position = toPosition ;
 		// Swap column 5 to column 6 End
 		
 		// Swap column 5 to column 4 Begin
-		fromFour = setOpenColumnObjectNumber[5][2];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[4][4];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[5][2];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[4][4];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[4][4] = fromFour;
+		setOpenColumnObjectNumber[4][4] = fromCard;
 		setOpenColumnObjectNumber[4][4].SetActive(true);
 		setOpenColumnObjectNumber[4][4].tag = CardState.Open.ToString();
-		openCardFirstObjectNumber[4] = fromFour;
+		openCardFirstObjectNumber[4] = fromCard;
 		
-		toOne.transform.position = temPosition1;
-		setOpenColumnObjectNumber[5][2] = toOne;
+		toCard.transform.position = fromPosition;
+		setOpenColumnObjectNumber[5][2] = toCard;
 		setOpenColumnObjectNumber[5][2].SetActive(false);
 		setOpenColumnObjectNumber[5][2].tag = CardState.Untagged.ToString();
-		fromFour.transform.position = toPosition1 ;
+		fromCard.transform.position = toPosition ;
 		// Swap column 5 to column 4 End
 		
 		
@@ -638,52 +638,52 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		// Swap column 6 place 3 to column 6 place 0 Begin
 		
-		fromFour = setOpenColumnObjectNumber[6][3];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[6][0];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[6][3];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[6][0];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[6][0] = fromFour;
-		toOne.transform.position = temPosition1;
-		setOpenColumnObjectNumber[6][3] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[6][0] = fromCard;
+		toCard.transform.position = fromPosition;
+		setOpenColumnObjectNumber[6][3] = toCard;
+		fromCard.transform.position = toPosition ;
 		// Swap column 6 place 3 to column 6 place 0 End
 		
 		
 		
 		
 		// Swap column 3 1 to column 4 list 2 Begin
-		fromFour = setOpenColumnObjectNumber[3][1];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[4][2];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[3][1];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[4][2];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[4][2] = fromFour;
-		toOne.transform.position = temPosition1;
-		setOpenColumnObjectNumber[3][1] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[4][2] = fromCard;
+		toCard.transform.position = fromPosition;
+		setOpenColumnObjectNumber[3][1] = toCard;
+		fromCard.transform.position = toPosition ;
 		// Swap column 3 1 to column 4 list 2 End
 		
 		
 		
 		
 		// Swap Top corner of index 8 to column 5 place 0 Begin 
-		fromFour = topcornerObjectNumber[8];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[5][0];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[8];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[5][0];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[5][0] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[5][0] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[5][0].tag = CardState.Untagged.ToString();
 		
 		setOpenColumnObjectNumber[5][0].SetActive(false);
 		
-		topcornerObjectNumber[8] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[8] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[8].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[8].SetActive(false);
 		
@@ -693,39 +693,39 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap column number 5, place 1 to column 2, place 0 Begin
-		fromFour = setOpenColumnObjectNumber[5][1];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[2][0];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[5][1];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[2][0];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[2][0] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[2][0] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[5][1].tag = CardState.Untagged.ToString();
 		
 		setOpenColumnObjectNumber[5][1].SetActive(false);
 		
-		setOpenColumnObjectNumber[5][1] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[5][1] = toCard;
+		fromCard.transform.position = toPosition ;
 		
 		// Swap column number 5, place 1 to column 2, place 0 End
 		
 		
 		// Swap column 5 place 1 to Topcorner 20 Begin 
-		fromFour = topcornerObjectNumber[20];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[5][1];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[20];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[5][1];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[5][1] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[5][1] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[5][1].tag = CardState.Untagged.ToString();
 		
 		setOpenColumnObjectNumber[5][1].SetActive(false);
 		
-		topcornerObjectNumber[20] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[20] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[20].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[20].SetActive(false);
 		
@@ -733,22 +733,22 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap topcornerCard to column 5 Begin
-		fromFour = topcornerObjectNumber[23];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[5][5];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[23];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[5][5];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[5][5] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[5][5] = fromCard;
+		toCard.transform.position = fromPosition;
 		
 		setOpenColumnObjectNumber[5][5].tag = CardState.Open.ToString();
 		setOpenColumnObjectNumber[5][5].SetActive(true);
-		openCardFirstObjectNumber[5] = fromFour;
+		openCardFirstObjectNumber[5] = fromCard;
 		
 		
-		topcornerObjectNumber[23] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[23] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[23].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[23].SetActive(false);
 		
@@ -758,20 +758,20 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap topcornerCard to column 6 Begin
-		fromFour = topcornerObjectNumber[3];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[6][2];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[3];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[6][2];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[6][2] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[6][2] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[6][2].tag = CardState.Untagged.ToString();
 		
 		setOpenColumnObjectNumber[6][2].SetActive(false);
 		
-		topcornerObjectNumber[3] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[3] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[3].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[3].SetActive(false);
 		
@@ -785,20 +785,20 @@ public class NumberCardManagerScript : MonoBehaviour
 		
 		
 		// Swap topcornerCard 12 to column 4 disable Begin
-		fromFour = topcornerObjectNumber[12];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[4][3];
-		toPosition1 = toOne.transform.position;
+		fromCard = topcornerObjectNumber[12];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[4][3];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[4][3] = fromFour;
-		toOne.transform.position = temPosition1;
+		setOpenColumnObjectNumber[4][3] = fromCard;
+		toCard.transform.position = fromPosition;
 		setOpenColumnObjectNumber[4][3].tag = CardState.Untagged.ToString();
 		
 		setOpenColumnObjectNumber[4][3].SetActive(false);
 		
-		topcornerObjectNumber[12] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		topcornerObjectNumber[12] = toCard;
+		fromCard.transform.position = toPosition ;
 		topcornerObjectNumber[12].tag = CardState.Deck.ToString();
 		topcornerObjectNumber[12].SetActive(false);
 		// Swap topcornerCard 12 to column 4 disable End
@@ -806,16 +806,16 @@ public class NumberCardManagerScript : MonoBehaviour
 		// Swap column 2 place 0 to column 2 place 1 Begin
 		
 		
-		fromFour = setOpenColumnObjectNumber[2][0];
-		temPosition1 = fromFour.transform.position;
-		toOne = setOpenColumnObjectNumber[2][1];
-		toPosition1 = toOne.transform.position;
+		fromCard = setOpenColumnObjectNumber[2][0];
+		fromPosition = fromCard.transform.position;
+		toCard = setOpenColumnObjectNumber[2][1];
+		toPosition = toCard.transform.position;
 		
 		
-		setOpenColumnObjectNumber[2][1] = fromFour;
-		toOne.transform.position = temPosition1;
-		setOpenColumnObjectNumber[2][0] = toOne;
-		fromFour.transform.position = toPosition1 ;
+		setOpenColumnObjectNumber[2][1] = fromCard;
+		toCard.transform.position = fromPosition;
+		setOpenColumnObjectNumber[2][0] = toCard;
+		fromCard.transform.position = toPosition ;
 		// Swap column 2 place 0 to column 2 place 1 End
 		
 		
