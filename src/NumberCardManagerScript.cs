@@ -1147,10 +1147,6 @@ public class NumberCardManagerScript : MonoBehaviour
 				
 			}
 		}
-		else
-		{
-			selectedObject = selectedObject;
-		}
 		return selectedObject;
 	}
 	

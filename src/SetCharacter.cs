@@ -182,6 +182,4 @@ public class SetCharacter : MonoBehaviour {
 	public List<Sprite> faceCardClub;
 	public List<Sprite> faceCardDiamond;
 
-    static Dictionary<string, int> bw;
-
 }
