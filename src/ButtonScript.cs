@@ -791,7 +791,7 @@ public class ButtonScript : MonoBehaviour
                     if (tempUndoNumber.originCardIndex >= 0)
                     {
                         pos = _numberCardManagerScript.setOpenColumnObjectNumber[tempUndoNumber.originColIndex][tempUndoNumber.originCardIndex].transform.position;
-                        GameObject tempCard = Instantiate(_numberCardManagerScript.instantiateNumberCardBack, new Vector3(pos.x, pos.y, pos.z), Quaternion.identity) as GameObject;
+                        GameObject tempCard = Instantiate(_numberCardManagerScript.instantiateNumberCardBack, pos, Quaternion.identity) as GameObject;
                         tempCard.transform.parent = _numberCardManagerScript.cardContainerNumberObject.transform;
 
                         _numberCardManagerScript.setOpenColumnObjectNumber[tempUndoNumber.originColIndex][tempUndoNumber.originCardIndex].SetActive(false);
@@ -860,7 +860,7 @@ public class ButtonScript : MonoBehaviour
                     if (tempUndoNumber.originCardIndex >= 0)
                     {
                         pos = _numberCardManagerScript.setOpenColumnObjectNumber[tempUndoNumber.originColIndex][tempUndoNumber.originCardIndex].transform.position;
-                        GameObject tempCard = Instantiate(_numberCardManagerScript.instantiateNumberCardBack, new Vector3(pos.x, pos.y, pos.z), Quaternion.identity) as GameObject;
+                        GameObject tempCard = Instantiate(_numberCardManagerScript.instantiateNumberCardBack, pos, Quaternion.identity) as GameObject;
                         tempCard.transform.parent = _numberCardManagerScript.cardContainerNumberObject.transform;
                         _numberCardManagerScript.setDisableCardObjectNumber[tempUndoNumber.originColIndex].Add(tempCard);
                     }
